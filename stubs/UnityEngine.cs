@@ -126,7 +126,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, string> values = new Dictionary<string, string>();
 		public static string GetString(string key) => values.TryGetValue(key, out var value) ? value : "";
 		public static void SetString(string key, string value) => values[key] = value;
-		public static void DeleteAll() => values.Clear();
 	}
 
 	public static class Application
