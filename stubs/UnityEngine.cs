@@ -69,7 +69,6 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	}
 
 	public class Transform : Component
