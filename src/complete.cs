@@ -5,10 +5,11 @@ public class complete : MonoBehaviour {
 	/// <summary>
 	/// Static flag read by glustck: 1 means the player reached this zone before the manager
 	/// arrived.
+	/// Start sets it back to 0, so each load of the level starts unreached.
 	/// </summary>
 	public static int checks =0;
 	void Start () {
-	
+		checks = 0;
 	}
 	void Update () {
 	
@@ -21,7 +22,6 @@ public class complete : MonoBehaviour {
 			player1.SetActive (false);
 			player2.SetActive (true);
 			canvas.SetActive (false);
-			// Never reset to 0, so the flag also survives a scene reload.
 			checks = 1;
 			Debug.Log (checks);
 		}

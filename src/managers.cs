@@ -8,23 +8,19 @@ public class managers : MonoBehaviour {
 	public Animator mananger;
 	splineMove move;
 	void Start () {
+		Time.timeScale = 1;
 		cam1.SetActive (false);
 		cam2.SetActive (true);
 		move = managerobject.GetComponent<splineMove> ();
 		StartCoroutine (playes ());
 	}		
 
-	/// <summary>
-	/// Forces normal speed every frame, so the 0.1 slow-motion set in playes only lasts until the
-	/// next frame's Update runs.
-	/// </summary>
 	void Update () {
-		Time.timeScale = 1;
 	}
 	/// <summary>
 	/// Scripted intro: the manager drops headphones, takes a phone call, walks the spline, then the
 	/// scene switches to cam1 and the notice and fail screens appear. Waits total about 19 seconds
-	/// before levelfail shows.
+	/// of game time before levelfail shows; the last 3 run in 0.1 slow motion until ok is pressed.
 	/// </summary>
 	IEnumerator playes()
 	{

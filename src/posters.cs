@@ -7,11 +7,12 @@ public class posters : MonoBehaviour {
 	public Animator player;
 	public Sprite rend;
 	/// <summary>
-	/// Static, so it is shared by every poster; it is never reset, so the tally carries over into a
-	/// reloaded scene.
+	/// Static, so it is shared by every poster; Start sets it back to 0, so a reloaded scene starts
+	/// a new tally.
 	/// </summary>
 	public static int count=0;
 	void Start () {
+		count = 0;
 	}
 
 	void Update () {

@@ -64,7 +64,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void Glustck_PlayerReachedTheZoneFirst_ManagerStuckAndWon()
+	public void Glustck_PlayerReachedTheZoneFirst_ManagerStuckAndWon_NotAgainOnARestart()
 	{
 		var glue = Make<glustck>("cam1", "colliders", "managersobject");
 		glue.managersobject.AddComponent<splineMove>();
@@ -77,6 +77,15 @@ public class Jobs
 		Engine.Run(0.2f);
 		Assert.True(On(glue.youwon) && Off(glue.youlose));
 		Assert.Equal(0, Time.timeScale);
+
+		// The level played again: the zone is not reached this time, so the manager's arrival loses.
+		SceneManager.LoadScene("Scene");
+		var again = Make<glustck>("cam1", "colliders", "managersobject");
+		again.managersobject.AddComponent<splineMove>();
+		Make<complete>();
+		Engine.Run(0.02f);
+		Enter(again, "manager");
+		Assert.True(!again.Manager.GetBool("stuck") && On(again.cam2));
 	}
 
 	static string Scene() => SceneManager.GetActiveScene().name;
@@ -168,7 +177,7 @@ public class Jobs
 		Assert.False(intro.cam1.activeSelf);
 		Engine.Run(0.2f);
 		Assert.True(On(intro.cam1, intro.canvas, intro.notification) && Off(intro.cam2));
-		Engine.Run(2.9f);
+		Engine.Run(29.9f);
 		Assert.False(intro.levelfail.activeSelf);
 		Engine.Run(0.2f);
 		Assert.True(On(intro.levelfail, intro.playerpick));
@@ -252,7 +261,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void Posters_FourthPosterWins2sLater()
+	public void Posters_FourthPosterWins2sLater_NotAgainOnARestart()
 	{
 		var all = Enumerable.Range(0, 4).Select(_ => Make<posters>("destinatio")).ToArray();
 		foreach (var poster in all)
@@ -261,6 +270,7 @@ public class Jobs
 			poster.rend = new Sprite();
 		}
 		var first = all[0];
+		Engine.Run(0.02f);
 		Enter(first);
 		Assert.True(first.button.activeSelf);
 		Enter(first, "Player", "OnTriggerExit");
@@ -281,6 +291,12 @@ public class Jobs
 		Assert.False(all[3].youwon.activeSelf);
 		Engine.Run(0.2f);
 		Assert.True(On(all.Select(p => p.youwon).ToArray()));
+
+		// The level played again: no poster swapped yet, so no win screen.
+		SceneManager.LoadScene("Scene");
+		var again = Make<posters>();
+		Engine.Run(2.1f);
+		Assert.False(again.youwon.activeSelf);
 	}
 
 	[Fact]
