@@ -17,7 +17,6 @@ public class Jobs
 		SceneManager.LoadScene("Scene");
 		Time.timeScale = 1;
 		complete.checks = 0;
-		posters.count = 0;
 	}
 
 	/// <summary>The script on an object of its own, each public object or component field filled with one
