@@ -34,7 +34,7 @@ public class projection : MonoBehaviour {
 	}
 	/// <summary>
 	/// Chained Invokes step through Rend indices 0 to 2, so Rend needs at least 3 sprites. The
-	/// chain then runs the camera and laughing animations; about 8.9 s pass from wait to the win
+	/// chain then runs the camera and laughing animations; about 9.9 s pass from wait to the win
 	/// screen.
 	/// </summary>
 	void wait()
