@@ -58,7 +58,7 @@ public class posters : MonoBehaviour {
 		// Delays match the poster animation: the sprite changes at 1.5 s and the animation flag
 		// clears at 2 s.
 		yield return new WaitForSeconds (1.5f);
-		changed.gameObject.GetComponent<SpriteRenderer> ().sprite = rend;
+		changed.GetComponent<SpriteRenderer> ().sprite = rend;
 		yield return new WaitForSeconds (0.5f);
 		player.SetBool ("poster", false);
 		yield return new WaitForSeconds (1);

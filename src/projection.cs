@@ -39,20 +39,20 @@ public class projection : MonoBehaviour {
 	/// </summary>
 	void wait()
 	{
-		changesprites.gameObject.GetComponent<SpriteRenderer> ().sprite = Rend [0];
+		changesprites.GetComponent<SpriteRenderer> ().sprite = Rend [0];
 		Invoke ("wait1", 1.3f);
 
 	}
 	void wait1()
 	{
-		changesprites.gameObject.GetComponent<SpriteRenderer> ().sprite = Rend [1];
+		changesprites.GetComponent<SpriteRenderer> ().sprite = Rend [1];
 		Invoke ("wait2", 1.5f);
 
 	}
 	void wait2()
 	{
-		changesprites.gameObject.GetComponent<SpriteRenderer> ().sprite = Rend [2];
-		changesprites1.gameObject.GetComponent<SpriteRenderer> ().sprite = Rend [2];
+		changesprites.GetComponent<SpriteRenderer> ().sprite = Rend [2];
+		changesprites1.GetComponent<SpriteRenderer> ().sprite = Rend [2];
 		Invoke ("wait3", 1.7f);
 	}
 	void wait3()

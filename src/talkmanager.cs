@@ -57,11 +57,11 @@ public class talkmanager : MonoBehaviour
         manager.SetBool("Managertalk",false);
         yield return new WaitForSeconds(2f);
         // rend needs at least three sprites, and imagesprite must carry a SpriteRenderer.
-        imagesprite.gameObject.GetComponent<SpriteRenderer>().sprite = rend[0];
+        imagesprite.GetComponent<SpriteRenderer>().sprite = rend[0];
         yield return new WaitForSeconds(2f);
-        imagesprite.gameObject.GetComponent<SpriteRenderer>().sprite = rend[1];
+        imagesprite.GetComponent<SpriteRenderer>().sprite = rend[1];
         yield return new WaitForSeconds(2.5f);
-        imagesprite.gameObject.GetComponent<SpriteRenderer>().sprite = rend[2];
+        imagesprite.GetComponent<SpriteRenderer>().sprite = rend[2];
         yield return new WaitForSeconds(2f);
         manager.Play("Sitting Angry");
         fireaud.SetActive(true);
