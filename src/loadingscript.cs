@@ -16,7 +16,6 @@ public class loadingscript : MonoBehaviour {
 
 	void wait()
 	{
-		string levelname = PlayerPrefs.GetString ("leveltoload");
-		Application.LoadLevel(levelname);
+		Application.LoadLevel (PlayerPrefs.GetString ("leveltoload"));
 	}
 }
